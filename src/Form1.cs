@@ -190,6 +190,8 @@ namespace TaskTimeTracker
         private void App_End(object sender, EventArgs e)
         {
             // Closing the window only hides it, so this call is what ends the message loop.
+            // The tray icon is taken down first; left to its finalizer, it keeps Mono from exiting.
+            niTray.Visible = false;
             Application.Exit();
         }
         /// <summary>

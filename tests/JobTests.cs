@@ -245,10 +245,12 @@ namespace TaskTimeTracker.Tests
             new DataAccess();
             Sql("INSERT INTO TaskList (TaskOrder, StartTime, PassedTime) VALUES ('中断', @p0, 70)", Ago(300));
             bool held = false;
+            Form1 owner = null;
             WhenShown(x => x is TimerDialog, x =>
             {
                 held = !MutexFree();
-                Menu(((TimerDialog)x).FormOwner).First(i => i.Text == "アプリ終了").PerformClick();
+                owner = ((TimerDialog)x).FormOwner;
+                Menu(owner).First(i => i.Text == "アプリ終了").PerformClick();
             });
 
             RunMain();
@@ -256,6 +258,7 @@ namespace TaskTimeTracker.Tests
             After();
             Assert.True(held);
             Assert.True(MutexFree());
+            Assert.False(Get<NotifyIcon>(owner, "niTray").Visible);
         }
     }
 }
