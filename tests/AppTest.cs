@@ -66,11 +66,9 @@ namespace TaskTimeTracker.Tests
         }
 
         /// <summary>Opens the database as the program does; later SQL runs on its connection.</summary>
-        protected DataAccess Open()
+        protected void Open()
         {
-            DataAccess dao = new DataAccess();
-            appConn = Get<SQLiteConnection>(dao, "conn");
-            return dao;
+            appConn = Get<SQLiteConnection>(new DataAccess(), "conn");
         }
 
         protected static void RunMain()

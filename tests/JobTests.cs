@@ -181,7 +181,7 @@ namespace TaskTimeTracker.Tests
         [Fact]
         public void Restart_ReopensUnendedTasksRunningOrPaused()
         {
-            new DataAccess();
+            Open();
             Sql("INSERT INTO TaskList (TaskOrder, StartTime, InProgress, PassedTime) VALUES ('走行', @p0, @p0, 50)", Ago(300));
             Sql("INSERT INTO TaskList (TaskOrder, StartTime, PassedTime) VALUES ('中断', @p0, 70)", Ago(300));
             Sql("INSERT INTO TaskList (TaskOrder, StartTime, EndTime, PassedTime) VALUES ('終了', @p0, @p0, 5)", Ago(300));
@@ -242,7 +242,7 @@ namespace TaskTimeTracker.Tests
         [Fact]
         public void Quit_EndsTheLoopAndReleasesMutex()
         {
-            new DataAccess();
+            Open();
             Sql("INSERT INTO TaskList (TaskOrder, StartTime, PassedTime) VALUES ('中断', @p0, 70)", Ago(300));
             bool held = false;
             Form1 owner = null;
