@@ -117,8 +117,9 @@ namespace TaskTimeTracker
         private void TrayUpdate()
         {
             // The menu is rebuilt on every Opening, so order names added since the last open
-            // appear. Clearing first keeps items from doubling.
-            cmsTrayMenu.Items.Clear();
+            // appear. Disposing the old items first, which takes each out of the menu, keeps items
+            // from doubling and leaves no removed text box to be painted or finalized under Mono.
+            while (cmsTrayMenu.Items.Count > 0) { cmsTrayMenu.Items[0].Dispose(); }
 
             // 順番の取得
             foreach (string order in dao.GetTaskOrderName())
