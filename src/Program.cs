@@ -32,6 +32,11 @@ namespace TaskTimeTracker
                     //別のアプリケーションがミューテックスを解放せず破棄した時
                     hasHandle = true;
                 }
+                // Another instance holds the mutex, so this one ends without starting.
+                if (!hasHandle)
+                {
+                    return;
+                }
                 try
                 {
                     // 起動可

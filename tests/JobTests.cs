@@ -1,6 +1,8 @@
 using System;
 using System.Collections;
+using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using Xunit;
@@ -13,6 +15,22 @@ namespace TaskTimeTracker.Tests
         [Fact]
         public void Start_TakesMutexBuildsSchemaAndRunsLoop()
         {
+            // While another instance holds the mutex, a start ends at once and opens nothing.
+            using (ManualResetEvent taken = new ManualResetEvent(false), done = new ManualResetEvent(false))
+            {
+                Thread other = new Thread(() =>
+                {
+                    using (Mutex m = new Mutex(false, "TaskTimeTracker")) { m.WaitOne(); taken.Set(); done.WaitOne(); m.ReleaseMutex(); }
+                });
+                other.Start();
+                taken.WaitOne();
+                RunMain();
+                done.Set();
+                other.Join();
+            }
+            After();
+            Assert.False(File.Exists(DbFile));
+
             bool held = false;
             string error = null;
             WhenMessage(m => error = m);
