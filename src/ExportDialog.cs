@@ -100,18 +100,18 @@ namespace TaskTimeTracker
 
                     foreach (System.Collections.Hashtable htbl in this._DAO.GetTaskList(min, max))
                     {
-                        // Fields are written without quoting, so a comma or line break inside a
-                        // category or memo moves the columns out of line.
+                        // The texts the user types are quoted where they hold a comma, quote or
+                        // line break, so the columns stay in line.
                         writer.WriteLine("{0},{1},{2},{3},{4},{5},{6},{7},{8}", 
                             htbl["TaskNo"], 
                             htbl["StartTime"],
                             htbl["EndTime"],
                             htbl["PassedSecond"],
-                            htbl["TaskOrder"],
-                            htbl["Category1"],
-                            htbl["Category2"],
-                            htbl["Category3"],
-                            htbl["Memo"]
+                            CsvField(htbl["TaskOrder"]),
+                            CsvField(htbl["Category1"]),
+                            CsvField(htbl["Category2"]),
+                            CsvField(htbl["Category3"]),
+                            CsvField(htbl["Memo"])
                             );
                     }
                     writer.Flush();
@@ -121,6 +121,21 @@ namespace TaskTimeTracker
                 this.Close();
             }
 
+        }
+
+        /// <summary>
+        /// CSVの項目(カンマ・引用符・改行を含む場合は引用符で囲む)
+        /// </summary>
+        /// <param name="value"></param>
+        /// <returns></returns>
+        private static string CsvField(object value)
+        {
+            string text = Convert.ToString(value);
+            if (text.IndexOfAny(new char[] { ',', '"', '\r', '\n' }) < 0)
+            {
+                return text;
+            }
+            return "\"" + text.Replace("\"", "\"\"") + "\"";
         }
 
     }

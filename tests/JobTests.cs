@@ -223,7 +223,7 @@ namespace TaskTimeTracker.Tests
             TypeInTray(f, "古い", Keys.Enter);
             TypeInTray(f, "受託A", Keys.Enter);
             Sql("UPDATE TaskList SET StartTime = @p0, PassedTime = 90061 WHERE TaskNo = 1", new DateTime(2020, 1, 1).Ticks);
-            Sql("UPDATE TaskList SET PassedTime = 75 WHERE TaskNo = 2");
+            Sql("UPDATE TaskList SET PassedTime = 75, Category1 = @p0, Memo = @p1 WHERE TaskNo = 2", "開発,保守", "言う\"はい\"\n次");
             string told;
 
             string[] lines = Export(f, d =>
@@ -233,8 +233,8 @@ namespace TaskTimeTracker.Tests
             }, out told);
 
             Assert.Equal("#,開始時刻,終了時刻,所要時間,依頼元,カテゴリ１,カテゴリ２,カテゴリ３,メモ", lines[0]);
-            Assert.Equal(string.Format("2,{0},,75,受託A,,,,", Row(f, 2)["StartTime"]), lines[1]);
-            Assert.Equal(2, lines.Length);
+            Assert.Equal(string.Format("2,{0},,75,受託A,\"開発,保守\",,,\"言う\"\"はい\"\"\n次\"", Row(f, 2)["StartTime"]),
+                string.Join("\n", lines.Skip(1)));
             Assert.Equal("エクスポート完了しました", told);
             Assert.Empty(Application.OpenForms.OfType<ExportDialog>());
         }
