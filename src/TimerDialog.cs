@@ -12,6 +12,8 @@ namespace TaskTimeTracker
         private int _TaskNo = 0;
         private int _PassedTime = 0;
         private DateTime StartTime;
+        // StartTime時点の経過時刻
+        private int StartPassedTime;
 
         private bool _WindowLoadedTickStart = false;
 
@@ -39,13 +41,15 @@ namespace TaskTimeTracker
                 // total.
                 if (this.tTask.Enabled == true)
                 {
-                    // On wake, the wall-clock time since StartTime is added because the one-second
-                    // Tick does not fire during sleep; integer division by 10,000,000 ticks drops
-                    // the sub-second part.
-                    _PassedTime += Convert.ToInt32((DateTime.Now.Ticks - this.StartTime.Ticks) / 10000000);
+                    // On wake, the total is the one at StartTime plus the wall-clock time since,
+                    // because the one-second Tick does not fire during sleep and the seconds it
+                    // counted before are in that time too; integer division by 10,000,000 ticks
+                    // drops the sub-second part.
+                    _PassedTime = this.StartPassedTime + Convert.ToInt32((DateTime.Now.Ticks - this.StartTime.Ticks) / 10000000);
                     // Resetting StartTime keeps a later wake from counting the same interval
                     // twice.
                     this.StartTime = DateTime.Now;
+                    this.StartPassedTime = _PassedTime;
                     // The pause then resume pair writes the corrected total to the data layer and
                     // reopens the task from now.
                     _Dao.PauseTask(_TaskNo, _PassedTime);
@@ -131,6 +135,7 @@ namespace TaskTimeTracker
                 _Dao.ResumeTask(this._TaskNo);
                 this.tTask.Enabled = true;
                 this.StartTime = DateTime.Now;
+                this.StartPassedTime = this._PassedTime;
             }
             this.TimeViewUpdate();
             this.TaskInfoUpdate();
@@ -150,6 +155,7 @@ namespace TaskTimeTracker
                 // StartTime is the reference the wake handler measures from, so it must be reset
                 // on every resume.
                 this.StartTime = DateTime.Now;
+                this.StartPassedTime = this._PassedTime;
             }
             else
             {

@@ -246,6 +246,8 @@ namespace TaskTimeTracker.Tests
             TypeInTray(f, "受託A", Keys.Enter);
             TimerDialog t = Timer(f, 1);
             int before = t.PassedTime;
+            Pump(1100);
+            Assert.True(t.PassedTime > before);
             Set(t, "StartTime", DateTime.Now.AddSeconds(-100));
 
             Invoke(t, "SystemEvents_PowerModeChanged", null, new PowerModeChangedEventArgs(PowerModes.Resume));
