@@ -170,8 +170,11 @@ namespace TaskTimeTracker
             // time.
             _Dao.PauseTask(this._TaskNo, this._PassedTime);
             _Dao.StopTask(this._TaskNo);
-            // The owner is told before Close; FormClosing only hides on a user close.
+            // The owner is told before Close. The ended task's window really closes, with its
+            // timer: FormClosing no longer turns Close into a hide, and the wake handler is let go.
             _FormOwner.SubFormClosed(this._TaskNo);
+            this.FormClosing -= TimerDialog_FormClosing;
+            Microsoft.Win32.SystemEvents.PowerModeChanged -= SystemEvents_PowerModeChanged;
             this.Close();
         }
 

@@ -103,7 +103,9 @@ namespace TaskTimeTracker.Tests
             Pump(1100);
 
             Click(t, "btnTaskEnd");
+            Invoke(t, "SystemEvents_PowerModeChanged", null, new PowerModeChangedEventArgs(PowerModes.Resume));
 
+            Assert.True(t.IsDisposed);
             Hashtable row = Row(f, 1);
             Assert.NotEmpty((string)row["EndTime"]);
             Assert.Equal(t.PassedTime, row["PassedSecond"]);
