@@ -87,6 +87,7 @@ namespace TaskTimeTracker
             ExportDialog frm = new ExportDialog();
             frm.DAO = this.dao;
             frm.ShowDialog();
+            frm.Dispose();
         }
 
         /// <summary>
@@ -354,6 +355,7 @@ namespace TaskTimeTracker
                     // データ再取得
                     TaskDataLoad();
                 }
+                frmTask.Dispose();
             }
         }
         /// <summary>

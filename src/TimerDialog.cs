@@ -190,6 +190,7 @@ namespace TaskTimeTracker
             {
                 this.TaskInfoUpdate();
             }
+            TaskForm.Dispose();
         }
 
         // 現在のTaskNoからTaskデータを取得して表示とタイトルをセットしてFormに結果を返す
