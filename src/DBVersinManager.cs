@@ -33,6 +33,8 @@ namespace TaskTimeTracker
                 cmd.CommandText = DBVersion.VersionCreate;
                 cmd.ExecuteNonQuery();
             }
+            dr.Close();
+            cmd.Dispose();
 
         }
 
@@ -51,6 +53,8 @@ namespace TaskTimeTracker
                 // The version is read from the second column of the result.
                 version = Convert.ToInt32(dr[1]);
             }
+            dr.Close();
+            cmd.Dispose();
             return version;
         }
 
@@ -67,7 +71,6 @@ namespace TaskTimeTracker
         /// </summary>
         public void UpdateDBVersion(string dbfile)
         {
-            string connection_string = _conn.ConnectionString;
             // データベースバージョンを調べる
             int dbVersion = GetDBVersion();
             // たるべきデータベースバージョン
@@ -88,13 +91,13 @@ namespace TaskTimeTracker
                 {
                     // バックアップをとってバージョンを更新する
                     // バックアップをとる前に、接続解除
-                    _conn.Clone();
+                    _conn.Close();
 
                     // The backup name adds a timestamp to the file name, for example
                     // "TaskTimeTracker.db.bk20240101-093000", so each upgrade keeps its own copy.
                     File.Copy(dbfile, string.Format("{0}.bk{1:yyyyMMdd-HHmmss}",
                         dbfile, DateTime.Now));
-                    _conn = new SQLiteConnection(connection_string);
+                    // The caller's connection is opened again, and the upgrade runs on it.
                     _conn.Open();
                 }
                 // DBの構築
