@@ -46,10 +46,19 @@ namespace TaskTimeTracker
             // it; the constructor also runs the schema upgrade, so creating a DataAccess can throw
             // when the database is newer than the application.
             conn.Open();
-            // データベースの構築チェック
-            TaskTimeTracker.DBVersinManager dba = new DBVersinManager(conn);
-            //　データベースの更新
-            dba.UpdateDBVersion(DBFilePath);
+            try
+            {
+                // データベースの構築チェック
+                TaskTimeTracker.DBVersinManager dba = new DBVersinManager(conn);
+                //　データベースの更新
+                dba.UpdateDBVersion(DBFilePath);
+            }
+            catch
+            {
+                // The object is never made, so its connection is closed here.
+                conn.Close();
+                throw;
+            }
 
         }
 
@@ -109,6 +118,7 @@ namespace TaskTimeTracker
                 htbl["PassedSecond"] = sec;
                 alst.Add(htbl);
             }
+            dr.Close();
 
             return alst;
         }
@@ -142,6 +152,7 @@ namespace TaskTimeTracker
                     0 : dr["PassedTime"]);
 
             }
+            dr.Close();
 
             return htblTaskInfo;
         }
@@ -192,6 +203,7 @@ namespace TaskTimeTracker
             {
                 taskNo = Convert.ToInt32(dr[0]);
             }
+            dr.Close();
 
             return taskNo;
 
@@ -300,6 +312,7 @@ namespace TaskTimeTracker
                 htbl["InProgress"] = ConvertTicksTime(dr["InProgress"]);
                 alst.Add(htbl);
             }
+            dr.Close();
             return alst;
         }
 

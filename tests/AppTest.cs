@@ -96,8 +96,8 @@ namespace TaskTimeTracker.Tests
         protected string DbFile { get { return Path.Combine(Dir, Properties.Settings.Default.DBFileName); } }
 
         /// <summary>
-        /// Runs SQL with @p0, @p1.. bound to the values, on the started program's connection
-        /// (its open readers keep other connections from writing), else on the file.
+        /// Runs SQL with @p0, @p1.. bound to the values, on the started program's connection,
+        /// else on the file.
         /// </summary>
         protected object Sql(string sql, params object[] values)
         {

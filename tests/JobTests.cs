@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Data.SQLite;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -73,6 +74,12 @@ namespace TaskTimeTracker.Tests
             TimerDialog t = Timer(f, 1);
             Assert.Equal("受託A - TaskTimer", t.Text);
             Assert.Equal("受託A,,,,", Get<Label>(t, "labTaskData").Text);
+            // Reading the task left no statement open, so another connection can write.
+            using (SQLiteConnection other = new SQLiteConnection("Data Source=" + DbFile + ";Default Timeout=2"))
+            {
+                other.Open();
+                new SQLiteCommand("UPDATE TaskList SET Memo = ''", other).ExecuteNonQuery();
+            }
 
             Pump(1300);
             Assert.InRange(t.PassedTime, 1, 2);
