@@ -32,9 +32,8 @@ namespace TaskTimeTracker
         // 英数大文字のユニークな文字列を作る
         public static string CreateRundomString(int chars) 
         {
-            // Seeds from the low 32 bits of the clock ticks, so two calls in the same tick give
-            // the same string.
-            return CreateRundomString(chars, (int)DateTime.Now.Ticks);
+            // Seeds from a new GUID, so two calls in the same clock tick still differ.
+            return CreateRundomString(chars, Guid.NewGuid().GetHashCode());
         }
         public static string CreateRundomString(int chars, int seed)
         {
@@ -149,19 +148,28 @@ namespace TaskTimeTracker
 
             // write file
             // 実行場所にファイル出力
+            string PrePath = null;
             try
             {
                 // Writes into the startup folder; any failure is swallowed and the name is still
-                // returned.
-                string PrePath = MoveToAppPath();
-                StreamWriter OutExFile = new StreamWriter(OutpuStringtName);
-                OutExFile.Write(OutPutText.ToString());
-                OutExFile.Close();
-                MoveToCurrentPath(PrePath);
+                // returned. The file is closed and the folder restored either way.
+                PrePath = MoveToAppPath();
+                using (StreamWriter OutExFile = new StreamWriter(OutpuStringtName))
+                {
+                    OutExFile.Write(OutPutText.ToString());
+                    OutExFile.Close();
+                }
             }
             catch (System.Exception)
             {
 
+            }
+            finally
+            {
+                if (PrePath != null)
+                {
+                    MoveToCurrentPath(PrePath);
+                }
             }
 
             return OutpuStringtName;
